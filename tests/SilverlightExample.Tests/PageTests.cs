@@ -69,11 +69,12 @@ public class PageTests : IDisposable
         page.stepSizeInput.Type("10");
         page.maxValue.Type("50");
         page.maxValue.Type("0");
+        page.minValue.Type("20");
         page.minValue.Type("50");
         page.stepSizeInput.Type(string.Empty);
         page.btn_restart.OnClick();
-        Run(() => page.pb.Value > 0);
-        Assert.Equal((50.0, 0.0, "Loading... 20 %"), (page.maxValue.Value, page.minValue.Value, Shown));
+        Run(() => page.pb.Value > 20);
+        Assert.Equal((50.0, 20.0, "Loading... 33 %"), (page.maxValue.Value, page.minValue.Value, Shown));
         Run(() => script.Count > 0);
         Assert.Equal((50.0, "Loaded    100 %"), (page.pb.Value, Shown));
     }

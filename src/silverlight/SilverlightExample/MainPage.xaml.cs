@@ -54,10 +54,10 @@ namespace SilverlightExample
         {
             this.pb.Value += this.stepSize ;
 
-            int percent = Math.Max(0, Math.Min(100, Convert.ToInt32((this.pb.Value / (this.pb.Maximum - this.pb.Minimum)) * 100)));
+            int percent = Math.Max(0, Math.Min(100, Convert.ToInt32(((this.pb.Value - this.pb.Minimum) / (this.pb.Maximum - this.pb.Minimum)) * 100)));
             this.loadingPercentage.Text = percent.ToString() + " %";
 
-            if (Convert.ToInt32((this.pb.Value / (this.pb.Maximum - this.pb.Minimum)) * 100) == 100)
+            if (Convert.ToInt32(((this.pb.Value - this.pb.Minimum) / (this.pb.Maximum - this.pb.Minimum)) * 100) == 100)
             {
                 this.loadingText.Text = "Loaded    ";
                 ((ScriptObject)System.Windows.Browser.HtmlPage.Window).Invoke("test");
