@@ -12,7 +12,6 @@ public class PageTests : IDisposable
     public PageTests()
     {
         HtmlPage.Window.Functions["test"] = _ => script.Add("test()");
-        HtmlPage.Window.Functions["eval"] = code => script.Add((string)code[0]);
         var app = new App();
         app.RaiseStartup();
         page = (MainPage)app.RootVisual;
@@ -90,6 +89,7 @@ public class PageTests : IDisposable
     public void UnhandledErrorReachesThePage()
     {
         HtmlPage.Window.Functions.Remove("test");
+        HtmlPage.Window.Functions["eval"] = code => script.Add((string)code[0]);
         Run(() => script.Count > 0);
         Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application ", script[0]);
     }
