@@ -60,7 +60,7 @@ namespace SilverlightExample
             if (Convert.ToInt32(((this.pb.Value - this.pb.Minimum) / (this.pb.Maximum - this.pb.Minimum)) * 100) == 100)
             {
                 this.loadingText.Text = "Loaded    ";
-                ((ScriptObject)System.Windows.Browser.HtmlPage.Window).Invoke("test");
+                HtmlPage.Window.Invoke("test");
                 this.timer.Stop();
             }
         }
